@@ -29,7 +29,7 @@ namespace Sluices
 				if (!room.roomSettings.placedObjects[i].active)
 					continue;
 
-                if (room.roomSettings.placedObjects[i].type.ToString() == "SewerGate")
+                if (room.roomSettings.placedObjects[i].type.ToString() == "Sluice")
                 {
                     // Only the key's first character is used. An empty key throws, and a repeated
                     // key throws from Dictionary.Add.
