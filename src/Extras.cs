@@ -18,9 +18,9 @@ internal static class Extras
             {
                 // OnModsInit can fire more than once, so the flag keeps loadResources to a single
                 // run.
-                if (!Extras._initialized)
+                if (!_initialized)
                 {
-                    Extras._initialized = true;
+                    _initialized = true;
                     loadResources(self);
                 }
             }
