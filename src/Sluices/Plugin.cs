@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BepInEx;
-using UnityEngine;
 using Pom;
 using RWCustom;
 using static Pom.Pom;

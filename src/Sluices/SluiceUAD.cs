@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using BepInEx;
-using UnityEngine;
 using Pom;
-using RWCustom;
-using static Pom.Pom;
 using static UnityEngine.Mathf;
 
 namespace Sluices
