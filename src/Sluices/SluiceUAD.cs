@@ -29,7 +29,7 @@ namespace Sluices
                 {
                     // Only the key's first character is used. An empty key throws, and a repeated
                     // key throws from Dictionary.Add.
-                    gates.Add(((ManagedData)room.roomSettings.placedObjects[i].data).GetValue<string>("key").ToCharArray()[0], room.roomSettings.placedObjects[i]);
+                    gates.Add(((ManagedData)room.roomSettings.placedObjects[i].data).GetValue<string>("key")[0], room.roomSettings.placedObjects[i]);
                 }
             }
 
@@ -68,11 +68,11 @@ namespace Sluices
         {
 			// The slot index is taken from the time wrapped to one full pattern. With 4 levels at
 			// 50 ticks each, the period is 200, and tick 120 falls in slot 2.
-			int gateIdx = (int)Floor(mod(time, (cycleSpeed * gateLevels.Count)) / cycleSpeed);
+			int gateIdx = (int)Floor(mod(time, cycleSpeed * gateLevels.Count) / cycleSpeed);
             // For the first cycleSpeed*drainSpeed ticks of a slot, the level eases from the
             // previous slot's height, wrapping to the last one for slot 0. It then holds. With
             // drainSpeed 0, the level jumps straight to the new height.
-            return mod(time, cycleSpeed) < (cycleSpeed * (drainSpeed)) ? SmoothStep(gateLevels[(int)mod((gateIdx - 1), gateLevels.Count)], gateLevels[gateIdx], mod(time, cycleSpeed) / (cycleSpeed * drainSpeed)) : gateLevels[gateIdx];
+            return mod(time, cycleSpeed) < cycleSpeed * drainSpeed ? SmoothStep(gateLevels[(int)mod(gateIdx - 1, gateLevels.Count)], gateLevels[gateIdx], mod(time, cycleSpeed) / (cycleSpeed * drainSpeed)) : gateLevels[gateIdx];
         }
 
         /// <summary>
