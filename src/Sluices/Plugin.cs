@@ -19,16 +19,16 @@ namespace Sluices
             // Controller settings. The cycle speed is multiplied by 10 in SluiceUAD, so 5 gives 50
             // ticks per pattern letter. The drain speed is used as 1 minus the value, so 0.8
             // leaves 20% of each slot for the level change.
-            List<ManagedField> fields = new List<ManagedField>
+            List<ManagedField> controllerFields = new List<ManagedField>
             {
                  new StringField("pattern", "AABB", "Cycle Pattern"),
                  new IntegerField("cyclespeed", 1,60, 5, ManagedFieldWithPanel.ControlType.slider, "Cycle Speed"),
                  new FloatField("drainspeed", 0f,1f, 0.8f, 0.05f, ManagedFieldWithPanel.ControlType.arrows, "Drain Speed"),
             };
 
-            RegisterFullyManagedObjectType(fields.ToArray(), typeof(SluiceUAD), "SluiceController", "Sluices");
+            RegisterFullyManagedObjectType(controllerFields.ToArray(), typeof(SluiceUAD), "SluiceController", "Sluices");
 
-            List<ManagedField> fields2 = new List<ManagedField>
+            List<ManagedField> sluiceFields = new List<ManagedField>
             {
                  new StringField("key", "A", "Identifier (a-zA-Z0-9)"),
                  new IntVector2Field("dir", new IntVector2(0, 1), IntVector2Field.IntVectorReprType.eightdir),
@@ -36,7 +36,7 @@ namespace Sluices
 
             // With a null object type, only the data is placed. Its key and direction are read by
             // a controller.
-            RegisterFullyManagedObjectType(fields2.ToArray(), null, "Sluice", "Sluices");
+            RegisterFullyManagedObjectType(sluiceFields.ToArray(), null, "Sluice", "Sluices");
         }
 
         private void LoadResources(RainWorld rainWorld) { }
